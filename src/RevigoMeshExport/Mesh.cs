@@ -13,6 +13,15 @@ namespace RevigoMeshExport
 
     public class ManagedIndigoMesh : IDisposable
     {
+        // Copies the triangles (three vertex indices each) into a new native wrapper.
+        public unsafe ManagedIndigoMesh(int[] triangles)
+        {
+            mw = (RevigoMeshExportUnmanaged.IndigoMeshWrapper*)Module1.@new(sizeof(RevigoMeshExportUnmanaged.IndigoMeshWrapper));
+            mw->numTriangles = triangles.Length / 3;
+            mw->triangles = (int*)Module1.@new(triangles.Length * sizeof(int));
+            triangles.CopyTo(new Span<int>(mw->triangles, triangles.Length));
+        }
+
         /// <summary>
         /// Frees the native wrapper only when called from Dispose(). Afterwards mw is null, so
         /// writeMeshXMLElement and triangleCount throw.
