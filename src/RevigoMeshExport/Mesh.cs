@@ -64,12 +64,12 @@ namespace RevigoMeshExport
                 throw new Exception("Mesh was not initialised properly.");
 
             // Only a reference to the external mesh file is written, with fixed scale 1.0 and
-            // normal smoothing off.
+            // normal smoothing off. Name and path are escaped for XML.
             tw.WriteLine("\t<mesh>");
-            tw.WriteLine("\t\t<name>" + mName + "</name>");
+            tw.WriteLine("\t\t<name>" + System.Security.SecurityElement.Escape(mName) + "</name>");
             tw.WriteLine("\t\t<normal_smoothing>false</normal_smoothing>");
             tw.WriteLine("\t\t<scale>1.0</scale>");
-            tw.WriteLine("\t\t<external><path>" + mPath + "</path></external>");
+            tw.WriteLine("\t\t<external><path>" + System.Security.SecurityElement.Escape(mPath) + "</path></external>");
             tw.WriteLine("\t</mesh>");
         }
 

@@ -13,6 +13,12 @@ namespace RevigoMeshExport.Tests
             Assert.Equal(2, mesh.triangleCount());
             Assert.Contains("<name>wall</name>", tw.ToString());
             Assert.Contains("<external><path>meshes/wall.igmesh</path></external>", tw.ToString());
+
+            using var odd = new ManagedIndigoMesh(new[] { 0, 1, 2 }) { mName = "a&b", mPath = "m/<x>.igmesh" };
+            tw = new StringWriter();
+            odd.writeMeshXMLElement(tw);
+            Assert.Contains("<name>a&amp;b</name>", tw.ToString());
+            Assert.Contains("<path>m/&lt;x&gt;.igmesh</path>", tw.ToString());
         }
 
         [Fact]
