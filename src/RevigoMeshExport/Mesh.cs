@@ -36,7 +36,7 @@ namespace RevigoMeshExport
                     Module1.bro(wrapper);
                     // bro must run before delete frees the wrapper. Clearing mw makes a repeated
                     // Dispose do nothing.
-                    Module1.@delete((void*)wrapper);
+                    Module1.@delete(wrapper);
                     mw = null;
                 }
             }
@@ -54,7 +54,7 @@ namespace RevigoMeshExport
             if (wrapper != null)
             {
                 Module1.bro(wrapper);
-                Module1.@delete((void*)wrapper);
+                Module1.@delete(wrapper);
             }
         }
 
