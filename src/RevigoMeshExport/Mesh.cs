@@ -76,11 +76,10 @@ namespace RevigoMeshExport
         // Wrapper functions for IndigoMeshWrapper
         public unsafe int triangleCount()
         {
-            var wrapper = mw;
-            if (wrapper == null)
+            if (mw == null)
                 throw new Exception("Mesh was not initialised properly.");
 
-            return Module1.brq(wrapper);
+            return Module1.brq(mw);
         }
 
         private unsafe RevigoMeshExportUnmanaged.IndigoMeshWrapper* mw;
